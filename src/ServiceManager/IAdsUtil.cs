@@ -1,0 +1,81 @@
+using System.Collections.Generic;
+using System.Linq;
+using BiHub.Data;      
+
+namespace ServiceManager
+{
+    public class IAdsUtil
+    {
+        /// <summary>
+        /// Adds one to the stored view counter of the given provider; any other type leaves every
+        /// counter unchanged.
+        /// </summary>
+        public static void IncreaseIAdsCount(IAdsType type)
+        {
+            int count = 0;
+            switch (type)
+            {
+                case IAdsType.IAdMob:
+                    count = (int)IAdsData.IAdmobCount.Value;
+                    IAdsData.IAdmobCount.Value = count + 1;
+                    break;                    
+                case IAdsType.IChartBoost:
+                    count = (int)IAdsData.IChartBoostCount.Value;
+                    IAdsData.IChartBoostCount.Value = count + 1;
+                    break;
+            }
+        }
+
+        public static List<DataField> ListAds
+        {
+            get
+            {
+                // The priorities are sorted ascending and entries at 0 or below are removed. With
+                // the defaults the result is AdMob (1), then ChartBoost (2); setting prio_iadmob
+                // to 0 leaves only ChartBoost.
+                var dataList = IAdsSettings.IAdsTypeField;
+                var list = new List<DataField>(dataList);
+
+                var sortlist = list.OrderBy(x => x.Value).ToList(); ;
+                return sortlist.Where(x => (int)x.Value > 0).ToList();
+            }
+            set
+            {
+                
+            }
+        }
+
+        public static DataField[] GetAdsSettingsField()
+        {
+            // Priority fields come first and the remaining settings follow, in their array order.
+            var fields = new List<DataField>(IAdsSettings.IAdsTypeField);
+            fields.AddRange(IAdsSettings.SettingsField);
+
+            return fields.ToArray();
+        }
+
+         /// <summary>
+         /// The getter and setter must use the same prefs key, or the stored time would be written
+         /// and read in different places.
+         /// </summary>
+         public static int lastShowTime
+        {
+            get
+            {
+                string key = "key_last_iad_show_time";
+                return ExtendedPlayerPrefs.GetInt(key);
+            }
+            set
+            {
+                string key = "key_last_iad_show_time";
+                ExtendedPlayerPrefs.SetInt(key, value);
+            }
+        }
+
+        public bool IsShowIAds()
+        {
+            return false;
+        }
+
+    }
+}
