@@ -52,6 +52,15 @@ public class TournamentPnlLoader : MonoBehaviour
 	        	item.IsUnlocked = item.IsAvailable = true;
 	        }
 
+	        var itemObj = (GameObject)Instantiate(PrefabPool.Instance.TournamentItem);
+	        itemObj.name = item.Name;
+	        itemObj.transform.SetParent(Content, false);
+
+	        var loader = itemObj.GetComponent<TournamentItemLoader>();
+	        loader.MyParentLoader = this;
+	        loader.MyTournament = item;
+	        loader.Init();
+
 	        // Every tournament is selected in list order, so the last one in AllTournaments ends
 	        // up selected.
 	        ControlCenter.Instance.SelectTournament(item);

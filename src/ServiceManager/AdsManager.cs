@@ -5,7 +5,7 @@ namespace ServiceManager
     public class AdsManager : MonoBehaviour
     {
         /// <summary>
-        /// Seconds from Legacy.Utils.GetCurrentSecondTime, taken on the last pause.
+        /// Seconds from AdsUtil.GetCurrentSecondTime, taken on the last pause.
         /// </summary>
         private int lastOnApplicationPause;
 
@@ -48,7 +48,7 @@ namespace ServiceManager
         {
             if (pauseStatus)
             {
-                lastOnApplicationPause = Legacy.Utils.GetCurrentSecondTime();
+                lastOnApplicationPause = AdsUtil.GetCurrentSecondTime();
             }
             else if (!(bool)UserData.IsRemoveAds.Value)
             {
@@ -63,7 +63,7 @@ namespace ServiceManager
                 // Zero or a negative value turns resume ads off. The gap must be strictly greater,
                 // so pausing at 1000 and resuming at 1031 with 30 shows an ad.
                 int seconds = (int)BaseSettings.BackroundMinimumTime.Value;
-                if (seconds > 0 && Legacy.Utils.GetCurrentSecondTime() - lastOnApplicationPause > seconds)
+                if (seconds > 0 && AdsUtil.GetCurrentSecondTime() - lastOnApplicationPause > seconds)
                 {
                     Debug.Log("OnBackround counted");
                     IAdsManager.Instance.ShowOnStart();

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class AudioPlayer
+{
+    public enum FadeType
+    {
+        None
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The guide pop-up.
+/// </summary>
+public class PopupGuideLoader : PopupLoader
+{
+}
