@@ -44,14 +44,15 @@ public static class Player
         }
     }
 
+    private static readonly Dictionary<string, Color> ColorNames = new Dictionary<string, Color>
+    {
+        { "white", Color.white }, { "black", Color.black }, { "grey", SceneBuilder.Grey },
+        { "yellow", SceneBuilder.Yellow }, { "green", SceneBuilder.Green }, { "red", SceneBuilder.Red },
+    };
+
     private static string ColorName(Color color)
     {
-        var names = new Dictionary<string, Color>
-        {
-            { "white", Color.white }, { "black", Color.black }, { "grey", SceneBuilder.Grey },
-            { "yellow", SceneBuilder.Yellow }, { "green", SceneBuilder.Green }, { "red", SceneBuilder.Red },
-        };
-        foreach (var pair in names)
+        foreach (var pair in ColorNames)
         {
             if (pair.Value.Equals(color))
                 return pair.Key;
