@@ -12,7 +12,7 @@ public static class Player
 {
     /// <summary>
     /// Every active object under the canvas that holds a component, indented by depth: buttons in
-    /// brackets, image colours in parentheses, texts after a colon.
+    /// brackets, image colours in parentheses, a see-through group's alpha, texts after a colon.
     /// </summary>
     public static string Show(GameObject canvas)
     {
@@ -36,6 +36,9 @@ public static class Player
                 screen.Append(go.GetComponent<Button>() != null ? "[" + go.name + "]" : go.name);
                 if (image != null)
                     screen.Append(" (" + ColorName(image.color) + ")");
+                var group = go.GetComponent<CanvasGroup>();
+                if (group != null && group.alpha < 1)
+                    screen.Append(string.Format(CultureInfo.InvariantCulture, " alpha {0:0.##}", group.alpha));
                 if (text != null)
                     screen.Append(": " + text.text);
                 screen.AppendLine();

@@ -88,8 +88,6 @@ public class PopupLoader : MonoBehaviour
     {
         // Fade mode is self-closing: one second in, two seconds shown, one second out, then the
         // object is destroyed with no sound.
-        // The fade in starts from transparent.
-        _canvasGroup.alpha = 0;
         yield return StartCoroutine(IEFadeBlackMask(1, 1));
         yield return new WaitForSeconds(2);
         yield return StartCoroutine(IEFadeBlackMask(0, 1));

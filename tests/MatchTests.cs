@@ -134,7 +134,10 @@ public class MatchTests : SceneTest
             Click(canvas, "PauseBtn");
 
             Click(canvas, "QuitBtn");
+            Host.Run(1f);
             Assert.Contains("Message: Press Quit again to leave the match", Screen(canvas));
+            Transform message = CanvasManager.Instance.MessageHolder.GetChild(0);
+            Assert.Equal(1f, message.GetComponent<CanvasGroup>().alpha);
             Assert.Equal(0, ended);
 
             Click(canvas, "QuitBtn");

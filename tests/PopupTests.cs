@@ -39,7 +39,7 @@ public class PopupTests : SceneTest
     }
 
     [Fact]
-    public void MessageReplacesTheLastOneAndIsGoneAfterFourSeconds()
+    public void MessageReplacesTheLastOneShowsAtOnceAndIsGoneAfterThreeSeconds()
     {
         GameObject canvas = StartScene();
         Transform holder = CanvasManager.Instance.MessageHolder;
@@ -48,10 +48,11 @@ public class PopupTests : SceneTest
         Host.Step(0.02f);
         Assert.Equal(1, holder.childCount);
         Assert.Contains("Message: second", Player.Show(canvas));
+        Assert.DoesNotContain("alpha", Player.Show(holder.gameObject));
 
-        Host.Run(3.5f);
+        Host.Run(2.5f);
         Assert.Equal(1, holder.childCount);
-        Host.Run(1f);
+        Host.Run(0.7f);
         Assert.Equal(0, holder.childCount);
     }
 
