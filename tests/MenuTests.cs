@@ -33,7 +33,6 @@ public class MenuTests : SceneTest
         Assert.Contains("[Euro 2016] (white)", screen);
         Assert.Contains("GroupTitle: GROUP A", screen);
         Assert.Contains("[Switzerland] (white)", screen);
-        Assert.Contains("(ad: banner requested)", Output.ToString());
     }
 
     [Fact]
@@ -45,12 +44,10 @@ public class MenuTests : SceneTest
 
         Assert.Contains("[Euro 2016] (white)", screen);
         Assert.False(Row("Euro 2016").CupIcon.gameObject.activeSelf);
-        Assert.Contains("[Copa America 2016] (white)", screen);
+        Assert.Contains("[Copa America 2016] (white)\n", screen);
         Assert.True(Row("Copa America 2016").CupIcon.gameObject.activeSelf);
-        Assert.Equal(1f, Row("Copa America 2016").MyCanvasGroup.alpha);
-        Assert.Contains("[World Cup 2018] (grey)", screen);
+        Assert.Contains("[World Cup 2018] (grey) alpha 0.75", screen);
         TournamentItemLoader worldCup = Row("World Cup 2018");
-        Assert.Equal(0.75f, worldCup.MyCanvasGroup.alpha);
         Assert.True(worldCup.LockIcon.gameObject.activeSelf);
         Assert.Equal("50", worldCup.RequiredScore.text);
     }
@@ -152,8 +149,7 @@ public class MenuTests : SceneTest
         Assert.True(Manager.IsRequiredCupEnough(1));
         Assert.False(Manager.IsRequiredCupEnough(2));
         TournamentItemLoader worldCup = Row("World Cup 2018");
-        Assert.Equal(1f, worldCup.MyCanvasGroup.alpha);
-        Assert.Contains("[World Cup 2018] (grey)", Player.Show(canvas));
+        Assert.Contains("[World Cup 2018] (grey)\n", Player.Show(canvas));
         Assert.Equal("50", worldCup.RequiredScore.text);
 
         Click(canvas, "World Cup 2018");

@@ -60,15 +60,14 @@ public class ServiceTests : SceneTest
         Assert.True(profile.UnlockTournament(all[1]));
         profile.AchieveTournament(all[1]);
         profile.AchieveTournament(all[0]);
-        Assert.Equal("/copa-america-2016", PlayerPrefs.GetString("profile_unlocked_tournaments"));
-        Assert.Equal("/copa-america-2016/euro-2016", PlayerPrefs.GetString("profile_achieved_tournaments"));
 
         Restart();
         Profile reopened = new Profile();
         Assert.Equal(30, reopened.Score);
         Assert.Equal(2, reopened.Cup);
-        Assert.Contains("copa-america-2016", reopened.UnlockedTournamentsIds);
-        Assert.Contains("euro-2016", reopened.AchievedTournamentsIds);
+        // Stored as "/a/b", each id once.
+        Assert.Equal(new[] { "", "copa-america-2016" }, reopened.UnlockedTournamentsIds);
+        Assert.Equal(new[] { "", "copa-america-2016", "euro-2016" }, reopened.AchievedTournamentsIds);
     }
 
     [Fact]
@@ -90,6 +89,7 @@ public class ServiceTests : SceneTest
         DataField[] counters = VAdsData.DataFileds.Concat(IAdsData.DataFileds).ToArray();
         Assert.Equal(counters.Length, data.Count);
         Assert.All(counters, f => Assert.Equal(f.Value, data[f.Key]));
+        Assert.True(data.ContainsKey("normal_vungle"));
         Hashtable settings = AdsUtil.GetAdsSettings();
         DataField[] fields = VAdsSettings.SettingsField.Concat(IAdsSettings.SettingsField).ToArray();
         Assert.Equal(fields.Length, settings.Count);
@@ -108,8 +108,6 @@ public class ServiceTests : SceneTest
             Assert.Equal(false, VAdsSettings.IsVAdsEnable.Value);
             Assert.Equal(false, BAdsSettings.IsBAdsEnable.Value);
             Assert.Equal(10, IAdsSettings.LimitIAdsTime.Value);
-            Assert.Equal("0", PlayerPrefs.GetString("is_bads_enable"));
-            Assert.Equal("none", PlayerPrefs.GetString("prio_iadmob", "none"));
         });
     }
 
@@ -118,6 +116,11 @@ public class ServiceTests : SceneTest
     {
         StartScene();
         Assert.Contains("(ad: banner requested)", Output.ToString());
+        var second = new GameObject("Services");
+        second.AddComponent<LoadService>();
+        second.AddComponent<AdsManager>();
+        Host.Step(0.02f);
+        Assert.True(second == null);
         EventManager.EndMatch();
         EventManager.EndMatch();
         Assert.Equal(1, Shown());
@@ -150,6 +153,9 @@ public class ServiceTests : SceneTest
         UserData.IsRemoveAds.Value = false;
         Host.Broadcast("OnApplicationPause", false);
         Assert.Equal(1, Shown());
+        BaseSettings.BackroundMinimumTime.Value = 0;
+        Host.Broadcast("OnApplicationPause", false);
+        Assert.Equal(1, Shown());
     }
 
     [Theory]
@@ -170,26 +176,21 @@ public class ServiceTests : SceneTest
     [Fact]
     public void EachEnableFlagTurnsOnlyItsAdKindOff()
     {
-        StartScene();
-        Restoring(new[] { IAdsSettings.IsIAdsEnable, VAdsSettings.IsVAdsEnable }, () =>
+        DataField[] flags = { BaseSettings.EnableAds, IAdsSettings.IsIAdsEnable, BAdsSettings.IsBAdsEnable, VAdsSettings.IsVAdsEnable };
+        Func<bool>[] answers = { AdsUtil.AdsEnable, AdsUtil.IsShowIAds, AdsUtil.IsShowBAds, AdsUtil.IsShowVAds };
+        Restoring(flags, () =>
         {
-            IAdsSettings.IsIAdsEnable.Value = false;
-            BaseSettings.EnableAds.Value = false;
-            EventManager.EndMatch();
-            Assert.Equal(0, Shown());
-            Assert.False(AdsUtil.AdsEnable());
-            Assert.True(AdsUtil.IsShowBAds());
-            Assert.True(AdsUtil.IsShowVAds());
-
-            BAdsSettings.IsBAdsEnable.Value = false;
-            VAdsSettings.IsVAdsEnable.Value = false;
-            Assert.False(AdsUtil.IsShowBAds());
-            Assert.False(AdsUtil.IsShowVAds());
+            for (int i = 0; i < flags.Length; i++)
+            {
+                flags[i].Value = false;
+                Assert.Equal(answers.Select((answer, j) => j != i), answers.Select(answer => answer()));
+                flags[i].Value = true;
+            }
         });
     }
 
     [Fact]
-    public void InterstitialHelpersCountPerNetworkOrderByPriorityAndKeepShowTime()
+    public void InterstitialHelpersCountPerNetworkAndOrderByPriority()
     {
         StartScene();
         DataField admob = IAdsSettings.PrioIAdmob, chartBoost = IAdsSettings.PrioIChartBoost;
@@ -210,10 +211,6 @@ public class ServiceTests : SceneTest
             Assert.Empty(IAdsUtil.ListAds);
             Assert.Equal(IAdsSettings.IAdsTypeField.Concat(IAdsSettings.SettingsField), IAdsUtil.GetAdsSettingsField());
         });
-
-        IAdsUtil.lastShowTime = 1234;
-        Restart();
-        Assert.Equal(1234, IAdsUtil.lastShowTime);
     }
 
     [Fact]

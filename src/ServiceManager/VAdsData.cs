@@ -10,11 +10,7 @@ namespace ServiceManager
     {
         public static readonly DataField NormalUnityAds = new DataField("normal_unityads", 0, false);
         public static readonly DataField NormalAdcolony = new DataField("normal_adcolony", 0, false);
-        /// <summary>
-        /// This stored key does not follow the normal_ pattern of its siblings. Changing it would
-        /// detach counts already saved under it.
-        /// </summary>
-        public static readonly DataField NormalVungle = new DataField("DataFiledormal_vungle", 0, false);
+        public static readonly DataField NormalVungle = new DataField("normal_vungle", 0, false);
         public static readonly DataField NormalSupperSonicAds = new DataField("normal_supersonicads", 0, false);
 
         public static readonly DataField BonusUnityAds = new DataField("bonus_unityads", 0, false);
