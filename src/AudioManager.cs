@@ -2,15 +2,21 @@ using UnityEngine;
 
 public class AudioManager : MonoBehaviour
 {
-    public static AudioManager Instance { get; private set; }
+    private static AudioManager _instance;
+    public static AudioManager Instance
+    {
+        get
+        {
+            if (_instance == null)
+            {
+                _instance = FindObjectOfType(typeof(AudioManager)) as AudioManager;
+            }
+            return _instance;
+        }
+    }
 
     public AudioClip PopupClip;
     public AudioSource MyAudioSource;
-
-    private void Awake()
-    {
-        Instance = this;
-    }
 
     /// <summary>
     /// Plays at volume times the sound volume setting, and nothing while sound is off. Only

@@ -6,7 +6,18 @@ using UnityEngine.UI;
 /// </summary>
 public class CanvasManager : MonoBehaviour
 {
-    public static CanvasManager Instance { get; private set; }
+    private static CanvasManager _instance;
+    public static CanvasManager Instance
+    {
+        get
+        {
+            if (_instance == null)
+            {
+                _instance = FindObjectOfType(typeof(CanvasManager)) as CanvasManager;
+            }
+            return _instance;
+        }
+    }
 
     public Transform PopupHolder;
     public Transform MessageHolder;
@@ -24,8 +35,6 @@ public class CanvasManager : MonoBehaviour
     /// </summary>
     private void Awake()
     {
-        Instance = this;
-
         MatchBtn.onClick.AddListener(() => { EventManager.Match(); });
         PauseBtn.onClick.AddListener(() => { EventManager.Pause(); });
         SettingsBtn.onClick.AddListener(() => { PopupUtils.LoadSettings(PopupSettingsLoader.InitType.Home); });

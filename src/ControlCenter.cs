@@ -14,16 +14,23 @@ public class ControlCenter : MonoBehaviour
     public Transform ScreenHolder;
     public TopMenuLoader TopMenu;
 
-    public static ControlCenter Instance { get; private set; }
+    private static ControlCenter _instance;
+    public static ControlCenter Instance
+    {
+        get
+        {
+            if (_instance == null)
+            {
+                _instance = FindObjectOfType(typeof(ControlCenter)) as ControlCenter;
+            }
+            return _instance;
+        }
+    }
 
     public TournamentManager MyTournamentManager { get; private set; }
 
-    public State CurState { get; private set; }
-
     private void Awake()
     {
-        Instance = this;
-
         GameObject managerObj = (GameObject)Instantiate(PrefabPool.Instance.TournamentManager);
         managerObj.transform.SetParent(transform, false);
         MyTournamentManager = managerObj.GetComponent<TournamentManager>();
@@ -62,8 +69,6 @@ public class ControlCenter : MonoBehaviour
     /// </summary>
     public void ChangeState(State state)
     {
-        CurState = state;
-
         foreach (Transform child in ScreenHolder)
         {
             Destroy(child.gameObject);

@@ -2,12 +2,18 @@ using UnityEngine;
 
 public class Keeper : MonoBehaviour
 {
-    public static Keeper Instance { get; private set; }
+    private static Keeper _instance;
+    public static Keeper Instance
+    {
+        get
+        {
+            if (_instance == null)
+            {
+                _instance = FindObjectOfType(typeof(Keeper)) as Keeper;
+            }
+            return _instance;
+        }
+    }
 
     public int IsTouchedTheBall;
-
-    private void Awake()
-    {
-        Instance = this;
-    }
 }

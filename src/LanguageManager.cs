@@ -2,7 +2,18 @@ using UnityEngine;
 
 public class LanguageManager : MonoBehaviour
 {
-    public static LanguageManager Instance { get; private set; }
+    private static LanguageManager _instance;
+    public static LanguageManager Instance
+    {
+        get
+        {
+            if (_instance == null)
+            {
+                _instance = FindObjectOfType(typeof(LanguageManager)) as LanguageManager;
+            }
+            return _instance;
+        }
+    }
 
     public LanguageModel SelectedLanguageModel { get; private set; }
 
@@ -11,8 +22,6 @@ public class LanguageManager : MonoBehaviour
     /// </summary>
     private void Awake()
     {
-        Instance = this;
-
         string language = (string)Settings.Local.SelectedLanguage.Value;
         if (language == string.Empty)
         {

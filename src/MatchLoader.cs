@@ -2,11 +2,17 @@ using UnityEngine;
 
 public class MatchLoader : MonoBehaviour
 {
-    public static MatchLoader Instance { get; private set; }
-
-    private void Awake()
+    private static MatchLoader _instance;
+    public static MatchLoader Instance
     {
-        Instance = this;
+        get
+        {
+            if (_instance == null)
+            {
+                _instance = FindObjectOfType(typeof(MatchLoader)) as MatchLoader;
+            }
+            return _instance;
+        }
     }
 
     /// <summary>

@@ -5,13 +5,23 @@ using UnityEngine;
 /// </summary>
 public class ProfileManager : MonoBehaviour
 {
-    public static ProfileManager Instance { get; private set; }
+    private static ProfileManager _instance;
+    public static ProfileManager Instance
+    {
+        get
+        {
+            if (_instance == null)
+            {
+                _instance = FindObjectOfType(typeof(ProfileManager)) as ProfileManager;
+            }
+            return _instance;
+        }
+    }
 
     public Profile CurProfile { get; private set; }
 
     private void Awake()
     {
-        Instance = this;
         CurProfile = new Profile();
     }
 

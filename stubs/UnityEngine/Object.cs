@@ -22,16 +22,14 @@ namespace UnityEngine
         /// Clones a whole hierarchy: a fresh instance of each component, serialized fields copied,
         /// references into the original pointing at the clone's counterparts.
         /// </summary>
-        public static T Instantiate<T>(T original) where T : Object
+        public static GameObject Instantiate(GameObject original)
         {
-            var component = original as Component;
-            GameObject source = component != null ? component.gameObject : (GameObject)(Object)original;
             var map = new Dictionary<Object, Object>();
-            GameObject clone = Scene.CloneObjects(source, null, map);
-            clone.name = source.name + "(Clone)";
+            GameObject clone = Scene.CloneObjects(original, null, map);
+            clone.name = original.name + "(Clone)";
             Scene.CopyFields(map);
-            clone.SetActive(source.activeSelf);
-            return (T)map[original];
+            clone.SetActive(original.activeSelf);
+            return clone;
         }
 
         public static void Destroy(Object obj)
@@ -74,11 +72,6 @@ namespace UnityEngine
             return !(a == b);
         }
 
-        public static implicit operator bool(Object obj)
-        {
-            return obj != null;
-        }
-
         public override bool Equals(object other)
         {
             return other is Object && this == (Object)other;
@@ -95,7 +88,7 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         private bool _activeSelf = true;
 
-        public GameObject(string name = "New Game Object")
+        public GameObject(string name)
         {
             this.name = name;
             tag = "Untagged";
@@ -227,7 +220,6 @@ namespace UnityEngine
         public Transform parent
         {
             get { return _parent; }
-            set { SetParent(value); }
         }
 
         public int childCount { get { return children.Count; } }
@@ -254,11 +246,7 @@ namespace UnityEngine
         }
     }
 
-    public class YieldInstruction
-    {
-    }
-
-    public class WaitForSeconds : YieldInstruction
+    public class WaitForSeconds
     {
         internal readonly float seconds;
 
@@ -268,7 +256,7 @@ namespace UnityEngine
         }
     }
 
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         internal readonly MonoBehaviour owner;
         private readonly IEnumerator _routine;

@@ -45,8 +45,9 @@ namespace UnityEngine
         /// <summary>
         /// Runs frames of the given step until the time has passed.
         /// </summary>
-        public static void Run(float seconds, float step = 1f / 60f)
+        public static void Run(float seconds)
         {
+            const float step = 1f / 60f;
             for (float elapsed = 0; elapsed < seconds - step / 2; elapsed += step)
                 Step(step);
         }

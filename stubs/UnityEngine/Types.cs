@@ -24,23 +24,18 @@ namespace UnityEngine
         {
             return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
         }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "({0:0.00}, {1:0.00}, {2:0.00})", x, y, z);
-        }
     }
 
     public struct Color
     {
         public float r, g, b, a;
 
-        public Color(float r, float g, float b, float a = 1f)
+        public Color(float r, float g, float b)
         {
             this.r = r;
             this.g = g;
             this.b = b;
-            this.a = a;
+            a = 1f;
         }
 
         public static Color white { get { return new Color(1f, 1f, 1f); } }
@@ -84,14 +79,12 @@ namespace UnityEngine
 
     public enum TextAnchor
     {
-        UpperLeft, UpperCenter, UpperRight,
-        MiddleLeft, MiddleCenter, MiddleRight,
-        LowerLeft, LowerCenter, LowerRight
+        MiddleLeft, MiddleCenter
     }
 
     public enum AnimatorUpdateMode
     {
-        Normal, AnimatePhysics, UnscaledTime
+        UnscaledTime
     }
 
     public class AnimationCurve
@@ -190,7 +183,7 @@ namespace UnityEngine
     {
         public static float timeScale = 1f;
         public static float deltaTime;
-        public static float time;
+        internal static float time;
     }
 
     public static class Debug
