@@ -40,9 +40,7 @@ public class Profile
         if (Score >= tournament.RequiredScore)
         {
             string ids = ExtendedPlayerPrefs.GetString("profile_unlocked_tournaments", string.Empty);
-            // This is a substring check, so an id that is part of an id already stored counts as
-            // present and is not saved again.
-            if (!ids.Contains(tournament.Id))
+            if (!ids.Split('/').Contains(tournament.Id))
             {
                 // Ids are joined with '/', and a leading '/' always appears, giving "/a/b".
                 ids = ids + "/" + tournament.Id;
@@ -68,7 +66,7 @@ public class Profile
     public void AchieveTournament(Tournament tournament)
     {
         string ids = ExtendedPlayerPrefs.GetString("profile_achieved_tournaments", string.Empty);
-        if(!ids.Contains(tournament.Id))
+        if(!ids.Split('/').Contains(tournament.Id))
         {
             ids = ids + "/" + tournament.Id;
             ExtendedPlayerPrefs.SetString("profile_achieved_tournaments", ids);

@@ -61,9 +61,10 @@ public class TournamentPnlLoader : MonoBehaviour
 	        loader.MyTournament = item;
 	        loader.Init();
 
-	        // Every tournament is selected in list order, so the last one in AllTournaments ends
-	        // up selected.
-	        ControlCenter.Instance.SelectTournament(item);
+	        // Until one is chosen, the first open tournament in list order is selected.
+	        if (ControlCenter.Instance.MyTournamentManager.MyTournament == null && item.IsUnlocked && item.IsAvailable) {
+	        	ControlCenter.Instance.SelectTournament(item);
+	        }
 		}
 
 		yield return null;

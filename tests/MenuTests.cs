@@ -33,6 +33,7 @@ public class MenuTests : SceneTest
         Assert.Contains("[Euro 2016] (white)", screen);
         Assert.Contains("GroupTitle: GROUP A", screen);
         Assert.Contains("[Switzerland] (white)", screen);
+        Assert.Equal("euro-2016", Manager.MyTournament.Id);
     }
 
     [Fact]

@@ -60,14 +60,17 @@ public class ServiceTests : SceneTest
         Assert.True(profile.UnlockTournament(all[1]));
         profile.AchieveTournament(all[1]);
         profile.AchieveTournament(all[0]);
+        var copa = new Tournament { Id = "copa" };
+        Assert.True(profile.UnlockTournament(copa));
+        profile.AchieveTournament(copa);
 
         Restart();
         Profile reopened = new Profile();
         Assert.Equal(30, reopened.Score);
         Assert.Equal(2, reopened.Cup);
         // Stored as "/a/b", each id once.
-        Assert.Equal(new[] { "", "copa-america-2016" }, reopened.UnlockedTournamentsIds);
-        Assert.Equal(new[] { "", "copa-america-2016", "euro-2016" }, reopened.AchievedTournamentsIds);
+        Assert.Equal(new[] { "", "copa-america-2016", "copa" }, reopened.UnlockedTournamentsIds);
+        Assert.Equal(new[] { "", "copa-america-2016", "euro-2016", "copa" }, reopened.AchievedTournamentsIds);
     }
 
     [Fact]
