@@ -75,7 +75,7 @@ public class CameraManager : MonoBehaviour
 			(x) => { this.MainCamera.fieldOfView = (float)x;}), "oncomplete", (System.Action<object>)(
 			(a) => { _isFOVCompleted = true;} )));
 
-		while (!_isMoveCompleted && !_isRotateCompleted && !_isFOVCompleted)
+		while (!_isMoveCompleted || !_isRotateCompleted || !_isFOVCompleted)
 		{
 			yield return null;
 		}
@@ -100,7 +100,7 @@ public class CameraManager : MonoBehaviour
 			(x) => { this.MainCamera.fieldOfView = (float)x;}), "oncomplete", (System.Action<object>)(
 			(a) => { _isFOVCompleted = true;} )));
 
-		while (!_isMoveCompleted && !_isRotateCompleted && !_isFOVCompleted)
+		while (!_isMoveCompleted || !_isRotateCompleted || !_isFOVCompleted)
 		{
 			yield return null;
 		}
