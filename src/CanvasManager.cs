@@ -49,7 +49,7 @@ public class CanvasManager : MonoBehaviour
 
     public void EnableTestPanel()
     {
-        _testPanel = (GameObject)Instantiate(PrefabPool.Instance.TestPanel);
+        _testPanel = Instantiate(PrefabPool.Instance.TestPanel);
         _testPanel.transform.SetParent(transform, false);
     }
 

@@ -31,7 +31,7 @@ public class ControlCenter : MonoBehaviour
 
     private void Awake()
     {
-        GameObject managerObj = (GameObject)Instantiate(PrefabPool.Instance.TournamentManager);
+        GameObject managerObj = Instantiate(PrefabPool.Instance.TournamentManager);
         managerObj.transform.SetParent(transform, false);
         MyTournamentManager = managerObj.GetComponent<TournamentManager>();
     }
@@ -90,7 +90,7 @@ public class ControlCenter : MonoBehaviour
 
     private T AddScreen<T>(GameObject prefab) where T : Component
     {
-        GameObject screenObj = (GameObject)Instantiate(prefab);
+        GameObject screenObj = Instantiate(prefab);
         screenObj.transform.SetParent(ScreenHolder, false);
         return screenObj.GetComponent<T>();
     }

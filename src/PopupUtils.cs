@@ -14,7 +14,7 @@ public static class PopupUtils
 		foreach (Transform child in CanvasManager.Instance.MessageHolder)
 		    Object.Destroy(child.gameObject);
 
-		var obj = (GameObject)Object.Instantiate(PrefabPool.Instance.PopupMessagePrefab);
+		var obj = Object.Instantiate(PrefabPool.Instance.PopupMessagePrefab);
 		// Passing false keeps the prefab's local layout instead of preserving its world position
 		// under the canvas.
 		obj.transform.SetParent(CanvasManager.Instance.MessageHolder, false);
@@ -34,7 +34,7 @@ public static class PopupUtils
 	/// </summary>
 	public static GameObject LoadConfirm(string message)
 	{
-		var obj = (GameObject)Object.Instantiate(PrefabPool.Instance.PopupConfirmPrefab);
+		var obj = Object.Instantiate(PrefabPool.Instance.PopupConfirmPrefab);
 		obj.transform.SetParent(CanvasManager.Instance.PopupHolder, false);
 
 		var loader = obj.GetComponent<PopupConfirmLoader>();
@@ -47,7 +47,7 @@ public static class PopupUtils
 
 	public static GameObject LoadSettings(PopupSettingsLoader.InitType type)
 	{
-		var obj = (GameObject)Object.Instantiate(PrefabPool.Instance.PopupSettings);
+		var obj = Object.Instantiate(PrefabPool.Instance.PopupSettings);
 		obj.transform.SetParent(CanvasManager.Instance.PopupHolder, false);
 
 		var loader = obj.GetComponent<PopupSettingsLoader>();
@@ -59,7 +59,7 @@ public static class PopupUtils
 
 	public static GameObject LoadGuide()
 	{
-		var obj = (GameObject)Object.Instantiate(PrefabPool.Instance.PopupGuide);
+		var obj = Object.Instantiate(PrefabPool.Instance.PopupGuide);
 		obj.transform.SetParent(CanvasManager.Instance.PopupHolder, false);
 
 		var loader = obj.GetComponent<PopupGuideLoader>();

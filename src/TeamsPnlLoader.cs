@@ -21,7 +21,7 @@ public class TeamsPnlLoader : MonoBehaviour
     {
         foreach (var group in ControlCenter.Instance.MyTournamentManager.MyGroups)
         {
-            var groupObj = (GameObject)Instantiate(PrefabPool.Instance.SelectionGroup);
+            var groupObj = Instantiate(PrefabPool.Instance.SelectionGroup);
             groupObj.name = group.Name;
             groupObj.transform.SetParent(Content, false);
 

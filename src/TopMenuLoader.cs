@@ -93,9 +93,9 @@ public class TopMenuLoader : MonoBehaviour
 		GameObject kickObj = null;
 
 		if (isScore)
-			kickObj = (GameObject)Instantiate(PrefabPool.Instance.GreenKickIcon);
+			kickObj = Instantiate(PrefabPool.Instance.GreenKickIcon);
 		else 
-			kickObj = (GameObject)Instantiate(PrefabPool.Instance.RedKickIcon);
+			kickObj = Instantiate(PrefabPool.Instance.RedKickIcon);
 
 		if (position == Position.Left) {
 			// Indexing past the last slot throws, because the index only grows until

@@ -52,7 +52,7 @@ public class TournamentPnlLoader : MonoBehaviour
 	        	item.IsUnlocked = item.IsAvailable = true;
 	        }
 
-	        var itemObj = (GameObject)Instantiate(PrefabPool.Instance.TournamentItem);
+	        var itemObj = Instantiate(PrefabPool.Instance.TournamentItem);
 	        itemObj.name = item.Name;
 	        itemObj.transform.SetParent(Content, false);
 
