@@ -38,12 +38,10 @@ public class KnockoutMatchInfoLoader : MonoBehaviour
 
     public void Init()
     {
-        Sprite sprite = Resources.Load<Sprite>(Settings.Constants.FlagsPath + MyMatch.TeamA.Id);
-        FlagA.sprite = sprite;
+        FlagA.sprite = Resources.Load<Sprite>(Settings.Constants.FlagsPath + MyMatch.TeamA.Id);
         NameA.text = MyMatch.TeamA.Id.ToUpper();
 
-        sprite = Resources.Load<Sprite>(Settings.Constants.FlagsPath + MyMatch.TeamB.Id);
-        FlagB.sprite = sprite;
+        FlagB.sprite = Resources.Load<Sprite>(Settings.Constants.FlagsPath + MyMatch.TeamB.Id);
         NameB.text = MyMatch.TeamB.Id.ToUpper();
 
         UpdateScore(MyMatch.ScoreA, MyMatch.ScoreB);

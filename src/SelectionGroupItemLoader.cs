@@ -26,8 +26,7 @@ public class SelectionGroupItemLoader : MonoBehaviour
 
         // The flag sprite is found by team id under the flags folder; a missing file leaves the
         // sprite null.
-        Sprite sprite = Resources.Load<Sprite>(Settings.Constants.FlagsPath + MyTeam.Id);
-        Flag.sprite = sprite;
+        Flag.sprite = Resources.Load<Sprite>(Settings.Constants.FlagsPath + MyTeam.Id);
 
         Name.text = MyTeam.Name;
         Name.color = DefaultTextColor;

@@ -25,8 +25,7 @@ public class StageGroupItemLoader : MonoBehaviour
     public void Init()
     {
         // A missing flag file under the team id leaves the flag sprite null.
-        Sprite sprite = Resources.Load<Sprite>(Settings.Constants.FlagsPath + MyTeam.Id);
-        Flag.sprite = sprite;
+        Flag.sprite = Resources.Load<Sprite>(Settings.Constants.FlagsPath + MyTeam.Id);
 
         Name.text = MyTeam.Name;
         W.text = "" + MyTeam.WinCount;

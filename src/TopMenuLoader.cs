@@ -58,12 +58,10 @@ public class TopMenuLoader : MonoBehaviour
 	{
 		// Flags are loaded by team Id from Resources, so a sprite must exist at
 		// Textures/Flags/<Id>.
-		var leftFlag = Resources.Load<Sprite>("Textures/Flags/" + match.TeamA.Id);
-		LeftFlag.sprite = leftFlag;
+		LeftFlag.sprite = Resources.Load<Sprite>(Settings.Constants.FlagsPath + match.TeamA.Id);
 		LeftName.text = match.TeamA.Id.ToUpper();
 
-		var rightFlag = Resources.Load<Sprite>("Textures/Flags/" + match.TeamB.Id);
-		RightFlag.sprite = rightFlag;
+		RightFlag.sprite = Resources.Load<Sprite>(Settings.Constants.FlagsPath + match.TeamB.Id);
 		RightName.text = match.TeamB.Id.ToUpper();
 
 		LeftScore.text = RightScore.text = "0";
