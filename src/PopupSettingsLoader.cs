@@ -112,7 +112,7 @@ public class PopupSettingsLoader : PopupLoader
     {
         // The confirm message is loaded on every press, including the second, which also quits the
         // match.
-        GameObject go = PopupUtils.LoadMessage(LanguageManager.Instance.SelectedLanguageModel.MessageConfirmQuitMatch);
+        PopupUtils.LoadMessage(LanguageManager.Instance.SelectedLanguageModel.MessageConfirmQuitMatch);
         if (_confirmQuitCount == 2)
         {
             EventManager.UnloadPopup.Invoke();

@@ -59,8 +59,7 @@ public class Profile
     List<string> LoadUnlockedTournamentId()
     {
         string data = ExtendedPlayerPrefs.GetString("profile_unlocked_tournaments", string.Empty);
-        List<string> list = data.Split('/').ToList();
-        return list;
+        return data.Split('/').ToList();
     }
 
     public void AchieveTournament(Tournament tournament)
@@ -81,7 +80,6 @@ public class Profile
     List<string> LoadAchievedTournamentsIds()
     {
         string data = ExtendedPlayerPrefs.GetString("profile_achieved_tournaments", string.Empty);
-        List<string> list = data.Split('/').ToList();
-        return list;
+        return data.Split('/').ToList();
     }
 }

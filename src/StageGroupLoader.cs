@@ -26,8 +26,8 @@ public class StageGroupLoader : MonoBehaviour
             }
         }
         
-        TournamentManager temp = ControlCenter.Instance.MyTournamentManager;
-        foreach (Team team in temp.MyGroup.Teams)
+        TournamentManager tournamentManager = ControlCenter.Instance.MyTournamentManager;
+        foreach (Team team in tournamentManager.MyGroup.Teams)
         {
             GameObject groupItemObj = Instantiate(PrefabPool.Instance.StageGroupItem);
             groupItemObj.name = team.Name;
@@ -35,7 +35,7 @@ public class StageGroupLoader : MonoBehaviour
 
             StageGroupItemLoader loader = groupItemObj.GetComponent<StageGroupItemLoader>();
             loader.MyTeam = team;
-            loader.MyGroup = temp.MyGroup;
+            loader.MyGroup = tournamentManager.MyGroup;
             // The button is turned off because rows here are for display only.
             loader.MyButton.enabled = false;
             loader.Init();

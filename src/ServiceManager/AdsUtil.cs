@@ -81,13 +81,11 @@ namespace ServiceManager
         {
             get
             {
-                var key = "key_any_show_ads_last_time";
-                return ExtendedPlayerPrefs.GetInt(key);
+                return ExtendedPlayerPrefs.GetInt("key_any_show_ads_last_time");
             }
             set
             {
-                var key = "key_any_show_ads_last_time";
-                ExtendedPlayerPrefs.SetInt(key, value);
+                ExtendedPlayerPrefs.SetInt("key_any_show_ads_last_time", value);
             }
         }
 

@@ -33,10 +33,7 @@ namespace ServiceManager
                 // The priorities are sorted ascending and entries at 0 or below are removed. With
                 // the defaults the result is AdMob (1), then ChartBoost (2); setting prio_iadmob
                 // to 0 leaves only ChartBoost.
-                var dataList = IAdsSettings.IAdsTypeField;
-                var list = new List<DataField>(dataList);
-
-                var sortlist = list.OrderBy(x => x.Value).ToList(); ;
+                var sortlist = IAdsSettings.IAdsTypeField.OrderBy(x => x.Value).ToList();
                 return sortlist.Where(x => (int)x.Value > 0).ToList();
             }
             set
@@ -62,13 +59,11 @@ namespace ServiceManager
         {
             get
             {
-                string key = "key_last_iad_show_time";
-                return ExtendedPlayerPrefs.GetInt(key);
+                return ExtendedPlayerPrefs.GetInt("key_last_iad_show_time");
             }
             set
             {
-                string key = "key_last_iad_show_time";
-                ExtendedPlayerPrefs.SetInt(key, value);
+                ExtendedPlayerPrefs.SetInt("key_last_iad_show_time", value);
             }
         }
 
